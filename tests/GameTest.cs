@@ -75,12 +75,15 @@ public abstract class GameTest : IDisposable
 		return Find<StageScene>();
 	}
 
-	/// <summary>Writes a test board as Stages/DiceField{no}_1; each row: x y boardNo eventNo eventNum rootNo up down right isRootEnd rootEndIndex.</summary>
+	/// <summary>Writes a test board as Stages/DiceField{no}_1 and _2; each row: x y boardNo eventNo eventNum rootNo up down right isRootEnd rootEndIndex.</summary>
 	protected int Board(int no, params string[] rows)
 	{
-		string file = Path.Combine(AppContext.BaseDirectory, "Resources", "Stages", "DiceField" + no + "_1.txt");
-		File.WriteAllLines(file, new[] { "DiceBoardPoint", "x y boardNo eventNo eventNum rootNo branchUpNo branchDownNo branchRightNo isRootEnd rootEndIndex" }.Concat(rows));
-		boards.Add(file);
+		foreach (int lv in new[] { 1, 2 })
+		{
+			string file = Path.Combine(AppContext.BaseDirectory, "Resources", "Stages", "DiceField" + no + "_" + lv + ".txt");
+			File.WriteAllLines(file, new[] { "DiceBoardPoint", "x y boardNo eventNo eventNum rootNo branchUpNo branchDownNo branchRightNo isRootEnd rootEndIndex" }.Concat(rows));
+			boards.Add(file);
+		}
 		return no;
 	}
 
@@ -88,6 +91,45 @@ public abstract class GameTest : IDisposable
 	protected int Line(int no, params string[] events)
 	{
 		return Board(no, events.Select((e, i) => (1.5f * i).ToString(CultureInfo.InvariantCulture) + " 0 " + i + " " + e + " 0 0 0 0 false 0").ToArray());
+	}
+
+	/// <summary>Squares 1-20 all hold the given event; the goal is square 21.</summary>
+	protected int Every(int no, string square)
+	{
+		return Line(no, new[] { "0 0" }.Concat(Enumerable.Repeat(square, 20)).Append("-1 0").ToArray());
+	}
+
+	/// <summary>Squares 1-6 give 5 coins, squares 7-12 move on exactly to the goal at 13.</summary>
+	protected int CoinsThenGoal(int no)
+	{
+		return Line(no, new[] { "0 0" }.Concat(Enumerable.Repeat("1 5", 6)).Concat(Enumerable.Range(7, 6).Select(i => "2 " + (13 - i))).Append("-1 0").ToArray());
+	}
+
+	/// <summary>A seed whose first Random draw is the given ad lottery result (1-10) at the stage start.</summary>
+	protected static int SeedWhere(Func<System.Random, bool> draws)
+	{
+		int seed = 0;
+		while (!draws(new System.Random(seed)))
+		{
+			seed++;
+		}
+		return seed;
+	}
+
+	protected static void Restart(int seed = 3)
+	{
+		Engine.Reset();
+		UnityEngine.Random.InitState(seed);
+	}
+
+	protected static string Place(string name)
+	{
+		return Obj(name).transform.position.ToString();
+	}
+
+	protected static float Square()
+	{
+		return (float)Math.Round(Obj("playerObject").transform.position.x / 1.5f, 2);
 	}
 
 	protected static T Find<T>() where T : UnityEngine.Object
@@ -132,11 +174,6 @@ public abstract class GameTest : IDisposable
 	protected static List<int> List(string serialized)
 	{
 		return serialized.Length == 0 ? new List<int>() : ListSerialize.Deserialize<List<int>>(serialized);
-	}
-
-	protected static bool Logged(string entry)
-	{
-		return Engine.Log.Contains(entry);
 	}
 
 	/// <summary>Plays the stage as a player would until the clear screen or game over is up.</summary>
