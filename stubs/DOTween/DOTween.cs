@@ -19,7 +19,6 @@ namespace DG.Tweening
 	public abstract class Tween
 	{
 		internal TweenCallback onComplete;
-		internal Ease ease = Ease.Linear;
 		internal bool nested;
 
 		/// <summary>Moves on by the given seconds; returns the time left over once done, else a negative number.</summary>
@@ -137,9 +136,9 @@ namespace DG.Tweening
 
 	public static class TweenSettingsExtensions
 	{
+		/// <summary>Every tween here moves at an even pace, which is what Ease.Linear asks for.</summary>
 		public static T SetEase<T>(this T tween, Ease ease) where T : Tween
 		{
-			tween.ease = ease;
 			return tween;
 		}
 

@@ -218,11 +218,7 @@ namespace UnityEngine
 	{
 	}
 
-	public class YieldInstruction
-	{
-	}
-
-	public sealed class WaitForSeconds : YieldInstruction
+	public sealed class WaitForSeconds
 	{
 		internal readonly float seconds;
 
@@ -271,11 +267,6 @@ namespace UnityEngine
 			{
 				newParent.children.Add(this);
 			}
-		}
-
-		public void SetParent(Transform newParent)
-		{
-			SetParent(newParent, true);
 		}
 
 		public void Rotate(Vector3 eulers)

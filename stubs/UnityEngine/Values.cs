@@ -114,12 +114,6 @@ namespace UnityEngine
 		{
 			return max <= min ? min : generator.Next(min, max);
 		}
-
-		/// <summary>A number from min to max, both included.</summary>
-		public static float Range(float min, float max)
-		{
-			return min + (float)generator.NextDouble() * (max - min);
-		}
 	}
 
 	public static class Time
