@@ -17,7 +17,7 @@ public static class Program
 	{
 		Console.OutputEncoding = System.Text.Encoding.UTF8;
 		SceneTable.Register();
-		Engine.SceneLoaded += name => built = Snapshot();
+		Engine.SceneLoaded += name => { built = Snapshot(); loaded = true; };
 		Engine.LoadScene("InitScene");
 		Engine.Run(2f);
 		Report(null);
@@ -62,7 +62,7 @@ public static class Program
 		foreach (MonoBehaviour script in SceneScripts())
 		{
 			MethodInfo method = script.GetType().GetMethod(words[0], BindingFlags.Instance | BindingFlags.Public);
-			if (method == null || method.DeclaringType.Assembly != script.GetType().Assembly)
+			if (method == null || method.DeclaringType.Assembly != script.GetType().Assembly || !IsTap(method))
 			{
 				continue;
 			}
@@ -89,8 +89,15 @@ public static class Program
 		}
 		Console.WriteLine("  no such tap here; taps: " + string.Join(" ", SceneScripts()
 			.SelectMany(s => s.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
-			.Select(m => m.Name).Distinct()));
+			.Where(IsTap).Select(m => m.Name).Distinct()));
 		return false;
+	}
+
+	/// <summary>A tap is a method in a button's form: no parameter, or one whole number.</summary>
+	private static bool IsTap(MethodInfo method)
+	{
+		ParameterInfo[] parameters = method.GetParameters();
+		return parameters.Length == 0 || (parameters.Length == 1 && parameters[0].ParameterType == typeof(int));
 	}
 
 	private static IEnumerable<MonoBehaviour> SceneScripts()
@@ -125,17 +132,17 @@ public static class Program
 		return shown;
 	}
 
-	private static string lastScene;
+	private static bool loaded;
 	private static Dictionary<Component, string> built;
 	private static int logShown;
 
-	/// <summary>Prints what changed since the given snapshot, or since the scene was built when it changed.</summary>
+	/// <summary>Prints what changed since the given snapshot, or since the scene was built when a scene was loaded.</summary>
 	private static void Report(Dictionary<Component, string> before)
 	{
-		if (Engine.CurrentScene != lastScene)
+		if (loaded)
 		{
-			lastScene = Engine.CurrentScene;
-			Console.WriteLine("  scene: " + lastScene);
+			loaded = false;
+			Console.WriteLine("  scene: " + Engine.CurrentScene);
 			before = built;
 		}
 		Dictionary<Component, string> after = Snapshot();

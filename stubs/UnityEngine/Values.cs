@@ -20,11 +20,6 @@ namespace UnityEngine
 			return new Vector2(v.x, v.y);
 		}
 
-		public static implicit operator Vector3(Vector2 v)
-		{
-			return new Vector3(v.x, v.y, 0f);
-		}
-
 		public override string ToString()
 		{
 			return "(" + x.ToString("0.##") + ", " + y.ToString("0.##") + ")";
@@ -137,7 +132,10 @@ namespace UnityEngine
 	/// <summary>Immediate-mode GUI: nothing is drawn here.</summary>
 	public static class GUI
 	{
-		public static Color color { get; set; }
+		public static Color color
+		{
+			set { }
+		}
 
 		public static void DrawTexture(Rect position, Texture image)
 		{
