@@ -56,10 +56,10 @@ public class FadeManager : SingletonMonoBehaviour<FadeManager>
 		isFading = true;
 		float time = 0f;
 		// Alpha goes 0 to 1 over interval seconds. An interval of 0 still runs one frame, since 0
-		// <= 0, but 0/0 makes alpha NaN.
+		// <= 0, at full alpha.
 		while (time <= interval)
 		{
-			fadeAlpha = Mathf.Lerp(0f, 1f, time / interval);
+			fadeAlpha = Mathf.Lerp(0f, 1f, interval > 0f ? time / interval : 1f);
 			time += Time.deltaTime;
 			yield return 0;
 		}
@@ -71,7 +71,7 @@ public class FadeManager : SingletonMonoBehaviour<FadeManager>
 		time = 0f;
 		while (time <= interval)
 		{
-			fadeAlpha = Mathf.Lerp(1f, 0f, time / interval);
+			fadeAlpha = Mathf.Lerp(1f, 0f, interval > 0f ? time / interval : 1f);
 			time += Time.deltaTime;
 			yield return 0;
 		}

@@ -1,6 +1,10 @@
 using UnityEngine;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
+using System.Formats.Nrbf;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Runtime.Serialization;
 
 public class FileController : MonoBehaviour{
 	//コンストラクタ
@@ -35,19 +39,37 @@ public class FileController : MonoBehaviour{
 			// on a first run.
 			return default(T);
 		}
-		BinaryFormatter binaryFormatter = new BinaryFormatter();
 		string base64String = PlayerPrefs.GetString(prefKey);
 		MemoryStream memoryStream = new MemoryStream(System.Convert.FromBase64String(base64String));
-		//binaryFormatter.Deserializeはstreamにデータを突っ込むと対応した型にデータを戻してreturnする
-		//使い方はすごく直感的の反面、Unsafe
-		T loadObject = (T)binaryFormatter.Deserialize(memoryStream);
+		T loadObject = Decode<T>(memoryStream);
 		return loadObject;
 	}
 
-	public void save( SaveData data ){
-		Save<SaveData>( "AppSave", data );
+	/// <summary>
+	/// Reads what BinaryFormatter wrote without creating the types it names: NrbfDecoder parses the
+	/// stream, which must hold a T, and only T's fields are filled from it (primitives, strings and
+	/// arrays of the field's own type). Anything else throws.
+	/// </summary>
+	public static T Decode<T>(Stream stream) {
+		ClassRecord record = NrbfDecoder.DecodeClassRecord(stream);
+		if (!record.TypeNameMatches(typeof(T))) {
+			throw new SerializationException("Expected " + typeof(T).FullName + ", found " + record.TypeName.FullName);
+		}
+		object loadObject = RuntimeHelpers.GetUninitializedObject(typeof(T));
+		foreach (FieldInfo field in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)) {
+			object value = record.GetRawValue(field.Name);
+			ArrayRecord arrayRecord = value as ArrayRecord;
+			field.SetValue(loadObject, arrayRecord != null ? arrayRecord.GetArray(field.FieldType) : value);
+		}
+		return (T)loadObject;
+	}
+
+	// Returns false when PlayerPrefs refused the data, as Save does.
+	public bool save( SaveData data ){
+		bool isSaved = Save<SaveData>( "AppSave", data );
 		// Flushes PlayerPrefs to disk right away instead of waiting for a normal quit.
 		PlayerPrefs.Save();
+		return isSaved;
 	}
 
 	public SaveData load(){

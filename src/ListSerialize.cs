@@ -26,11 +26,9 @@ public class ListSerialize : MonoBehaviour{
 
     public static T Deserialize<T>(string str)
     {
-        BinaryFormatter formatter = new BinaryFormatter();
-
         MemoryStream stream = new MemoryStream(System.Convert.FromBase64String(str));
 
-        return (T)formatter.Deserialize(stream);
+        return FileController.Decode<T>(stream);
     }
 
 }

@@ -982,6 +982,7 @@ public class StageScene : MonoBehaviour
 				tutorialStepNum = 1;
 				helpInfoUpdate();
 				helpLeftButton.SetActive(false);
+				helpRightButton.SetActive(true);
 
 				//遊び方パネルON
 				helpWindowPanel.SetActive(true);
@@ -1494,7 +1495,7 @@ public class StageScene : MonoBehaviour
 			//BGM再生
 			loadStageBgm ();
 			SingletonMonoBehaviour<AudioManager>.Instance.PlaySE("tap");
-			blackSmithAnimator.SetBool ("isShow", true);
+			blackSmithAnimator.SetBool ("isShow", false);
 			blackSmithPanel.SetActive (false);
 			isBlackSmith = false;
 			isUserWait = false;

@@ -34,6 +34,28 @@ public class SaveAndBoardTests : GameTest
 		Assert.Equal("12", Text("nowStoneValueText"));
 	}
 
+	[System.Serializable]
+	private class NotASave
+	{
+		public static bool made;
+
+		[System.Runtime.Serialization.OnDeserialized]
+		private void Made(System.Runtime.Serialization.StreamingContext context)
+		{
+			made = true;
+		}
+	}
+
+	[Fact]
+	public void ASaveOrListHoldingAnotherTypeIsRefusedWithoutMakingIt()
+	{
+		string other = ListSerialize.Serialize(new NotASave());
+		PlayerPrefs.SetString("AppSave", other);
+		Assert.ThrowsAny<System.Exception>(() => FileController.Load<SaveData>("AppSave"));
+		Assert.ThrowsAny<System.Exception>(() => ListSerialize.Deserialize<List<int>>(other));
+		Assert.False(NotASave.made);
+	}
+
 	[Fact]
 	public void ListSerializeGivesBackTheSameList()
 	{

@@ -227,8 +227,11 @@ public class StageTests : GameTest
 		Assert.Equal((true, false, false), (On("helpPanel4"), On("helpPanel1"), On("helpRightButton")));
 		Tap(() => stage.onHelpCursorButton(1));
 		Assert.Equal(("HOW TO PLAY 3", true), (Text("helpTitleText"), On("helpPanel3")));
+		Tap(() => stage.onHelpCursorButton(2));
 		Tap(stage.onHelpOkButton);
 		Assert.False(On("helpWindowPanel"));
+		Tap(stage.onHelpButton);
+		Assert.Equal(("HOW TO PLAY 1", false, true), (Text("helpTitleText"), On("helpLeftButton"), On("helpRightButton")));
 	}
 
 	[Fact]
