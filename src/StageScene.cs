@@ -478,7 +478,7 @@ public class StageScene : MonoBehaviour
 
 		//ダイスフィールドオブジェクトをロードしてシーンに設置
 		string _diceFieldSting = "Stages/DiceField" + stageNo.ToString () + "_" + stageLv.ToString ();
-		Object _diceFieldAsset = Resources.Load(_diceFieldSting, typeof(GameObject)) as GameObject;
+		GameObject _diceFieldAsset = Resources.Load(_diceFieldSting, typeof(GameObject)) as GameObject;
 		GameObject _diceField = (GameObject)Instantiate (_diceFieldAsset);
 		_diceField.transform.SetParent (diceFieldParent.transform, false);
 
@@ -643,8 +643,8 @@ public class StageScene : MonoBehaviour
 		//ステージタイルセット設定
 		int _stageTitleNo = MasterData.getStageTileNo(stageNo);
 		string _titleSting = "MapTile/maptile00" + _stageTitleNo.ToString();
-		Object _titleSprite = Resources.Load(_titleSting, typeof(Sprite)) as Sprite;
-		backgroundImage.sprite = (Sprite)_titleSprite;
+		Sprite _titleSprite = Resources.Load(_titleSting, typeof(Sprite)) as Sprite;
+		backgroundImage.sprite = _titleSprite;
 
 		//イベントマネージャー取得
 		eventManager = GameObject.FindGameObjectWithTag("EventManager").GetComponent<EventManager>();
@@ -1571,7 +1571,7 @@ public class StageScene : MonoBehaviour
 		monsterBasicDicePowerUpdate();
 
 		battleHeroImage.sprite = playerBasicSprite;
-		Object _spr = Resources.Load(_spriteString, typeof(Sprite)) as Sprite;
+		Sprite _spr = Resources.Load(_spriteString, typeof(Sprite)) as Sprite;
 		//バトル画像セット
 		//全キャラ基本倍率は６
 		int _imageScaleNum = 6;
@@ -1581,9 +1581,9 @@ public class StageScene : MonoBehaviour
 			// 32 texture becomes 256 by 256 instead of 192 by 192.
 			_imageScaleNum = 8;
 		}
-		float _battleImageX = ((Sprite)_spr).texture.width * _imageScaleNum;
-		float _battleImageY = ((Sprite)_spr).texture.height * _imageScaleNum;
-		monImage.sprite = (Sprite)_spr;
+		float _battleImageX = _spr.texture.width * _imageScaleNum;
+		float _battleImageY = _spr.texture.height * _imageScaleNum;
+		monImage.sprite = _spr;
 		monImage.rectTransform.sizeDelta = new Vector2 (_battleImageX, _battleImageY);
 		monImage.color = new Color (255, 255, 255, 1f);
 
@@ -1688,8 +1688,8 @@ public class StageScene : MonoBehaviour
 			// Skill number 0 means an empty slot. The detail panel then keeps whatever it showed
 			// before, but onStatusDetailButton never opens it for an empty slot.
 			if (mySettingSkillNo1 > 0) {
-				Object _skillIcon = Resources.Load(_iconSting, typeof(Sprite)) as Sprite;
-				statusDetailImage.sprite = (Sprite)_skillIcon;
+				Sprite _skillIcon = Resources.Load(_iconSting, typeof(Sprite)) as Sprite;
+				statusDetailImage.sprite = _skillIcon;
 				statusDetailName.text = MasterData.getSkillName (mySettingSkillNo1);
 				statusDetailText.text = MasterData.getSkillText (mySettingSkillNo1);
 			}
@@ -1703,8 +1703,8 @@ public class StageScene : MonoBehaviour
 				_iconSting = "SkillIcon/skill00" + mySettingSkillNo2.ToString ();
 			}
 			if (mySettingSkillNo2 > 0) {
-				Object _skillIcon = Resources.Load(_iconSting, typeof(Sprite)) as Sprite;
-				statusDetailImage.sprite = (Sprite)_skillIcon;
+				Sprite _skillIcon = Resources.Load(_iconSting, typeof(Sprite)) as Sprite;
+				statusDetailImage.sprite = _skillIcon;
 				statusDetailName.text = MasterData.getSkillName (mySettingSkillNo2);
 				statusDetailText.text = MasterData.getSkillText (mySettingSkillNo2);
 			}
@@ -1718,8 +1718,8 @@ public class StageScene : MonoBehaviour
 				_iconSting = "SkillIcon/skill00" + mySettingSkillNo3.ToString ();
 			}
 			if (mySettingSkillNo3 > 0) {
-				Object _skillIcon = Resources.Load(_iconSting, typeof(Sprite)) as Sprite;
-				statusDetailImage.sprite = (Sprite)_skillIcon;
+				Sprite _skillIcon = Resources.Load(_iconSting, typeof(Sprite)) as Sprite;
+				statusDetailImage.sprite = _skillIcon;
 				statusDetailName.text = MasterData.getSkillName (mySettingSkillNo3);
 				statusDetailText.text = MasterData.getSkillText (mySettingSkillNo3);
 			}
@@ -1736,8 +1736,8 @@ public class StageScene : MonoBehaviour
 		if (!MasterData.getLocalizeJP()) {
 			statusDetailName.text = "WeaponLv" + myWeaponLv.ToString();
 		}
-		Object _skillIcon = Resources.Load (_iconSting, typeof(Sprite)) as Sprite;
-		statusDetailImage.sprite = (Sprite)_skillIcon;
+		Sprite _skillIcon = Resources.Load (_iconSting, typeof(Sprite)) as Sprite;
+		statusDetailImage.sprite = _skillIcon;
 		statusDetailText.text = MasterData.getWeaponDataText (myWeaponLv);
 	}
 
@@ -2043,12 +2043,12 @@ public class StageScene : MonoBehaviour
 		// An empty slot gets the "none" icon and is marked with isSettingSkillNone so that its
 		// detail button plays the error sound.
 		if (mySettingSkillNo1 > 0) {
-			Object _skillIcon1 = Resources.Load(_iconSting1, typeof(Sprite)) as Sprite;
-			skillButtonImage1.sprite = (Sprite)_skillIcon1;
+			Sprite _skillIcon1 = Resources.Load(_iconSting1, typeof(Sprite)) as Sprite;
+			skillButtonImage1.sprite = _skillIcon1;
 		}
 		else {
-			Object _skillIcon = Resources.Load(_iconSting, typeof(Sprite)) as Sprite;
-			skillButtonImage1.sprite = (Sprite)_skillIcon;
+			Sprite _skillIcon = Resources.Load(_iconSting, typeof(Sprite)) as Sprite;
+			skillButtonImage1.sprite = _skillIcon;
 			isSettingSkillNone1 = true;
 		}
 
@@ -2059,12 +2059,12 @@ public class StageScene : MonoBehaviour
 			_iconSting2 = "SkillIcon/skill00" + mySettingSkillNo2.ToString ();
 		}
 		if (mySettingSkillNo2 > 0) {
-			Object _skillIcon2 = Resources.Load(_iconSting2, typeof(Sprite)) as Sprite;
-			skillButtonImage2.sprite = (Sprite)_skillIcon2;
+			Sprite _skillIcon2 = Resources.Load(_iconSting2, typeof(Sprite)) as Sprite;
+			skillButtonImage2.sprite = _skillIcon2;
 		}
 		else {
-			Object _skillIcon = Resources.Load(_iconSting, typeof(Sprite)) as Sprite;
-			skillButtonImage2.sprite = (Sprite)_skillIcon;
+			Sprite _skillIcon = Resources.Load(_iconSting, typeof(Sprite)) as Sprite;
+			skillButtonImage2.sprite = _skillIcon;
 			isSettingSkillNone2 = true;
 		}
 
@@ -2075,12 +2075,12 @@ public class StageScene : MonoBehaviour
 			_iconSting3 = "SkillIcon/skill00" + mySettingSkillNo3.ToString ();
 		}
 		if (mySettingSkillNo3 > 0) {
-			Object _skillIcon3 = Resources.Load(_iconSting3, typeof(Sprite)) as Sprite;
-			skillButtonImage3.sprite = (Sprite)_skillIcon3;
+			Sprite _skillIcon3 = Resources.Load(_iconSting3, typeof(Sprite)) as Sprite;
+			skillButtonImage3.sprite = _skillIcon3;
 		}
 		else {
-			Object _skillIcon = Resources.Load(_iconSting, typeof(Sprite)) as Sprite;
-			skillButtonImage3.sprite = (Sprite)_skillIcon;
+			Sprite _skillIcon = Resources.Load(_iconSting, typeof(Sprite)) as Sprite;
+			skillButtonImage3.sprite = _skillIcon;
 			isSettingSkillNone3 = true;
 		}
 	}
@@ -2089,8 +2089,8 @@ public class StageScene : MonoBehaviour
 	void myWeaponUpdate()
 	{
 		string _iconSting = "SkillIcon/weapon00" + myWeaponLv.ToString ();
-		Object _skillIcon = Resources.Load(_iconSting, typeof(Sprite)) as Sprite;
-		weaponButtonImage.sprite = (Sprite)_skillIcon;
+		Sprite _skillIcon = Resources.Load(_iconSting, typeof(Sprite)) as Sprite;
+		weaponButtonImage.sprite = _skillIcon;
 	}
 
 	//ステージクリアー
