@@ -124,10 +124,10 @@ public class CastleScene : MonoBehaviour {
             }
 
             if (tutorialList != null) {
-                int checkStage = 1;
+                int tutorialNo = 1;
                 // Tutorial 1 not yet done: the king talk and bank buttons are hidden so the player
                 // can only follow the tutorial messages.
-                if (!tutorialList.Contains(checkStage)) {
+                if (!tutorialList.Contains(tutorialNo)) {
                     isTutorial = true;
 					kingTalkButton.SetActive(false);
 					bankButton.SetActive(false);
@@ -173,8 +173,8 @@ public class CastleScene : MonoBehaviour {
 		// The hero jumps into place once, on entry. The jump height is 780, the jump lasts 0.6
 		// seconds, and the easing is linear.
 		Vector2 imagePos = new Vector2(-140, 760);
-		float heroJamp = 780;
-		heroImage.rectTransform.DOJumpAnchorPos(imagePos,heroJamp,1,0.6f).SetEase(Ease.Linear);
+		float heroJump = 780;
+		heroImage.rectTransform.DOJumpAnchorPos(imagePos,heroJump,1,0.6f).SetEase(Ease.Linear);
 
 		unLockDetailButtonRect = unlockDetailButton.GetComponent<RectTransform>();
 		
@@ -219,13 +219,13 @@ public class CastleScene : MonoBehaviour {
 			if (SingletonMonoBehaviour<SaveManager>.Instance.saveData != null) {
 				var saveData = SingletonMonoBehaviour<SaveManager>.Instance.saveData;
 				if (tutorialList != null) {
-					int checkStage = 1;
-					if (!tutorialList.Contains(checkStage)) {
+					int tutorialNo = 1;
+					if (!tutorialList.Contains(tutorialNo)) {
 						// Tutorial 1 is recorded only once and saved immediately. The next visit
 						// to this scene then starts in normal mode.
-						tutorialList.Add(checkStage);
-						string stageListString = ListSerialize.Serialize(tutorialList);
-						saveData.tutorialList = stageListString;
+						tutorialList.Add(tutorialNo);
+						string tutorialListString = ListSerialize.Serialize(tutorialList);
+						saveData.tutorialList = tutorialListString;
 						FileController.Save("AppSave",saveData);
 					}
 				}
@@ -326,8 +326,8 @@ public class CastleScene : MonoBehaviour {
             isShowWindow = false;
 			// Maps the button slot to a talk number. Example: page 2, button 3 gives (2 - 1) * 5 +
 			// 3 = 8.
-			var pageNo = (kingTalkPageIndex -1)*kingTalkOnePageNum + buttonNo;
-			talkText.text = MasterData.getSubKingTalk(pageNo);
+			var talkNo = (kingTalkPageIndex -1)*kingTalkOnePageNum + buttonNo;
+			talkText.text = MasterData.getSubKingTalk(talkNo);
 			SingletonMonoBehaviour<AudioManager>.Instance.PlaySE("tap");
 			kingTalkWindowAnimator.SetBool("isShow", false);
 			kingTalkWindowPanel.SetActive(false);
@@ -443,21 +443,21 @@ public class CastleScene : MonoBehaviour {
 
 			int unLockCoin = MasterData.getUnLockSkillCoin(unLockSelectIndex);
 			int unLockStone = MasterData.getUnLockSkillStone(unLockSelectIndex);
-			int checkUse = 0;
+			int unLockPrice = 0;
 
 			// A skill is paid in one currency only: whichever of the two prices is larger. When
 			// the prices are equal, including both zero, stones are used.
 			if (unLockCoin > unLockStone) {
-				checkUse = unLockCoin;
+				unLockPrice = unLockCoin;
 				coinUse = true;
 			}
 			else{
-				checkUse = unLockStone;
+				unLockPrice = unLockStone;
 				coinUse = false;
 			}
 
 			if (coinUse) {
-				if (nowCoinNum >= checkUse) {
+				if (nowCoinNum >= unLockPrice) {
 					// An already owned skill is neither charged nor saved again. The click then
 					// does nothing, not even play the error sound.
 					if (!mySkillList.Contains(unLockSelectIndex)) {
@@ -465,7 +465,7 @@ public class CastleScene : MonoBehaviour {
 							var saveData = SingletonMonoBehaviour<SaveManager>.Instance.saveData;
 							unlockDetailButton.SetActive(false);
 							unlockDetailExistText.SetActive(true);
-							nowCoinNum = nowCoinNum - checkUse;
+							nowCoinNum = nowCoinNum - unLockPrice;
 							// The balance was checked as at least the price, so the result is
 							// never below zero here. The clamp only keeps the stored value
 							// non-negative.
@@ -516,13 +516,13 @@ public class CastleScene : MonoBehaviour {
 				}
 			}
 			else{
-				if (nowStoneNum >= checkUse) {
+				if (nowStoneNum >= unLockPrice) {
 					if (!mySkillList.Contains(unLockSelectIndex)) {
 						if (SingletonMonoBehaviour<SaveManager>.Instance.saveData != null) {
 							var saveData = SingletonMonoBehaviour<SaveManager>.Instance.saveData;
 							unlockDetailButton.SetActive(false);
 							unlockDetailExistText.SetActive(true);
-							nowStoneNum = nowStoneNum - checkUse;
+							nowStoneNum = nowStoneNum - unLockPrice;
 							if (nowStoneNum <= 0) {
 								nowStoneNum = 0;
 							}

@@ -242,10 +242,10 @@ public class CollectionScene : MonoBehaviour {
         // flag.
         if (!isDetailWindow) {
             // モンスター図鑑登録状態のチェック
-            bool checkNo = detailMonsterCheck(buttonNo);
+            bool isMonsterCheck = detailMonsterCheck(buttonNo);
 
             // Slots whose monster is not collected open nothing and play no sound.
-            if (checkNo) {
+            if (isMonsterCheck) {
                 // 詳細ウィンドウ実行状態
                 isDetailWindow = true;
 
@@ -426,15 +426,15 @@ public class CollectionScene : MonoBehaviour {
         if (monsterList != null) {
 
             // 番号割り出し
-            int num1 = (monsterPageIndex - 1) * monsterPageItemNum;
+            int pageOffset = (monsterPageIndex - 1) * monsterPageItemNum;
             // Slot k shows monster (page-1)*6 + k. Example: page 2 shows monsters 7 to 12, page 3
             // shows 13 to 18.
-            int num2 = num1 + 1;
-            int num3 = num1 + 2;
-            int num4 = num1 + 3;
-            int num5 = num1 + 4;
-            int num6 = num1 + 5;
-            int num7 = num1 + 6;
+            int monsterNo1 = pageOffset + 1;
+            int monsterNo2 = pageOffset + 2;
+            int monsterNo3 = pageOffset + 3;
+            int monsterNo4 = pageOffset + 4;
+            int monsterNo5 = pageOffset + 5;
+            int monsterNo6 = pageOffset + 6;
 
             // いないモンスター画像配置
             string spriteNonePath = "Monster/monnone";
@@ -443,15 +443,15 @@ public class CollectionScene : MonoBehaviour {
             string spritePath1 = string.Empty;
             // Zero padding to three digits: 7 gives "Monster/mon007a", 12 gives "Monster/mon012a".
             // Numbers from 100 up would yield four digits.
-            if (num2 >= 10) {
-                spritePath1 = "Monster/mon0" + num2.ToString() + "a";
+            if (monsterNo1 >= 10) {
+                spritePath1 = "Monster/mon0" + monsterNo1.ToString() + "a";
             }
             else {
-                spritePath1 = "Monster/mon00" + num2.ToString() + "a";
+                spritePath1 = "Monster/mon00" + monsterNo1.ToString() + "a";
             }
 
             // 図鑑リストとの比較（表示制御）
-            if (monsterList.Contains(num2)) {
+            if (monsterList.Contains(monsterNo1)) {
                 monsterImage1.sprite = Resources.Load(spritePath1, typeof(Sprite)) as Sprite;
                 // The flag must follow the sprite so detailMonsterCheck lets through only monsters
                 // shown as collected.
@@ -464,15 +464,15 @@ public class CollectionScene : MonoBehaviour {
 
             // モンスター２体目
             string spritePath2 = string.Empty;
-            if (num3 >= 10) {
-                spritePath2 = "Monster/mon0" + num3.ToString() + "a";
+            if (monsterNo2 >= 10) {
+                spritePath2 = "Monster/mon0" + monsterNo2.ToString() + "a";
             }
             else {
-                spritePath2 = "Monster/mon00" + num3.ToString() + "a";
+                spritePath2 = "Monster/mon00" + monsterNo2.ToString() + "a";
             }
 
             // 図鑑リストとの比較（表示制御）
-            if (monsterList.Contains(num3)) {
+            if (monsterList.Contains(monsterNo2)) {
                 monsterImage2.sprite = Resources.Load(spritePath2, typeof(Sprite)) as Sprite;
                 monsterCheck2 = true;
             }
@@ -483,15 +483,15 @@ public class CollectionScene : MonoBehaviour {
 
             // モンスター３体目
             string spritePath3 = string.Empty;
-            if (num4 >= 10) {
-                spritePath3 = "Monster/mon0" + num4.ToString() + "a";
+            if (monsterNo3 >= 10) {
+                spritePath3 = "Monster/mon0" + monsterNo3.ToString() + "a";
             }
             else {
-                spritePath3 = "Monster/mon00" + num4.ToString() + "a";
+                spritePath3 = "Monster/mon00" + monsterNo3.ToString() + "a";
             }
 
             // 図鑑リストとの比較（表示制御）
-            if (monsterList.Contains(num4)) {
+            if (monsterList.Contains(monsterNo3)) {
                 monsterImage3.sprite = Resources.Load(spritePath3, typeof(Sprite)) as Sprite;
                 monsterCheck3 = true;
             }
@@ -502,15 +502,15 @@ public class CollectionScene : MonoBehaviour {
 
             // モンスター４体目
             string spritePath4 = string.Empty;
-            if (num5 >= 10) {
-                spritePath4 = "Monster/mon0" + num5.ToString() + "a";
+            if (monsterNo4 >= 10) {
+                spritePath4 = "Monster/mon0" + monsterNo4.ToString() + "a";
             }
             else {
-                spritePath4 = "Monster/mon00" + num5.ToString() + "a";
+                spritePath4 = "Monster/mon00" + monsterNo4.ToString() + "a";
             }
 
             // 図鑑リストとの比較（表示制御）
-            if (monsterList.Contains(num5)) {
+            if (monsterList.Contains(monsterNo4)) {
                 monsterImage4.sprite = Resources.Load(spritePath4, typeof(Sprite)) as Sprite;
                 monsterCheck4 = true;
             }
@@ -521,15 +521,15 @@ public class CollectionScene : MonoBehaviour {
 
             // モンスター５体目
             string spritePath5 = string.Empty;
-            if (num6 >= 10) {
-                spritePath5 = "Monster/mon0" + num6.ToString() + "a";
+            if (monsterNo5 >= 10) {
+                spritePath5 = "Monster/mon0" + monsterNo5.ToString() + "a";
             }
             else {
-                spritePath5 = "Monster/mon00" + num6.ToString() + "a";
+                spritePath5 = "Monster/mon00" + monsterNo5.ToString() + "a";
             }
 
             // 図鑑リストとの比較（表示制御）
-            if (monsterList.Contains(num6)) {
+            if (monsterList.Contains(monsterNo5)) {
                 monsterImage5.sprite = Resources.Load(spritePath5, typeof(Sprite)) as Sprite;
                 monsterCheck5 = true;
             }
@@ -540,15 +540,15 @@ public class CollectionScene : MonoBehaviour {
 
             // モンスター６体目
             string spritePath6 = string.Empty;
-            if (num7 >= 10) {
-                spritePath6 = "Monster/mon0" + num7.ToString() + "a";
+            if (monsterNo6 >= 10) {
+                spritePath6 = "Monster/mon0" + monsterNo6.ToString() + "a";
             }
             else {
-                spritePath6 = "Monster/mon00" + num7.ToString() + "a";
+                spritePath6 = "Monster/mon00" + monsterNo6.ToString() + "a";
             }
 
             // 図鑑リストとの比較（表示制御）
-            if (monsterList.Contains(num7)) {
+            if (monsterList.Contains(monsterNo6)) {
                 monsterImage6.sprite = Resources.Load(spritePath6, typeof(Sprite)) as Sprite;
                 monsterCheck6 = true;
             }
@@ -599,11 +599,11 @@ public class CollectionScene : MonoBehaviour {
         if (achieveList != null) {
 
             // 番号割り出し
-            int num1 = (achievePageIndex - 1) * achievePageItemNum;
+            int pageOffset = (achievePageIndex - 1) * achievePageItemNum;
             // Slot k shows achievement (page-1)*3 + k. Example: page 2 shows 4 to 6.
-            int num2 = num1 + 1;
-            int num3 = num1 + 2;
-            int num4 = num1 + 3;
+            int achieveNo1 = pageOffset + 1;
+            int achieveNo2 = pageOffset + 2;
+            int achieveNo3 = pageOffset + 3;
 
             // アチーブメント一覧
             if (achieveList != null) {
@@ -613,41 +613,41 @@ public class CollectionScene : MonoBehaviour {
                 string spriteOffPath = "achieveoff";
 
                 // 番号とリストの照会
-                if (achieveList.Contains(num2)) {
+                if (achieveList.Contains(achieveNo1)) {
                     achieveIconImage1.sprite = Resources.Load(spriteOnPath, typeof(Sprite)) as Sprite;
-                    achieveTitle1.text = MasterData.getAchieveTitle(num2);
-                    achieveText1.text = MasterData.getAchieveHint(num2);
+                    achieveTitle1.text = MasterData.getAchieveTitle(achieveNo1);
+                    achieveText1.text = MasterData.getAchieveHint(achieveNo1);
                 }
                 else {
                     achieveIconImage1.sprite = Resources.Load(spriteOffPath, typeof(Sprite)) as Sprite;
                     // Locked achievements hide the title but still show the hint, so the player
                     // sees how to earn them.
                     achieveTitle1.text = "?????";
-                    achieveText1.text = MasterData.getAchieveHint(num2);
+                    achieveText1.text = MasterData.getAchieveHint(achieveNo1);
                 }
 
                 // 番号とリストの照会
-                if (achieveList.Contains(num3)) {
+                if (achieveList.Contains(achieveNo2)) {
                     achieveIconImage2.sprite = Resources.Load(spriteOnPath, typeof(Sprite)) as Sprite;
-                    achieveTitle2.text = MasterData.getAchieveTitle(num3);
-                    achieveText2.text = MasterData.getAchieveHint(num3);
+                    achieveTitle2.text = MasterData.getAchieveTitle(achieveNo2);
+                    achieveText2.text = MasterData.getAchieveHint(achieveNo2);
                 }
                 else {
                     achieveIconImage2.sprite = Resources.Load(spriteOffPath, typeof(Sprite)) as Sprite;
                     achieveTitle2.text = "?????";
-                    achieveText2.text = MasterData.getAchieveHint(num3);
+                    achieveText2.text = MasterData.getAchieveHint(achieveNo2);
                 }
 
                 // 番号とリストの照会
-                if (achieveList.Contains(num4)) {
+                if (achieveList.Contains(achieveNo3)) {
                     achieveIconImage3.sprite = Resources.Load(spriteOnPath, typeof(Sprite)) as Sprite;
-                    achieveTitle3.text = MasterData.getAchieveTitle(num4);
-                    achieveText3.text = MasterData.getAchieveHint(num4);
+                    achieveTitle3.text = MasterData.getAchieveTitle(achieveNo3);
+                    achieveText3.text = MasterData.getAchieveHint(achieveNo3);
                 }
                 else {
                     achieveIconImage3.sprite = Resources.Load(spriteOffPath, typeof(Sprite)) as Sprite;
                     achieveTitle3.text = "?????";
-                    achieveText3.text = MasterData.getAchieveHint(num4);
+                    achieveText3.text = MasterData.getAchieveHint(achieveNo3);
                 }
             }
         }

@@ -177,8 +177,8 @@ public class MainScene : MonoBehaviour
 			if(tutorialList!=null)
 			{
 				// The tutorial prompt opens while tutorial 1 is missing from the list.
-				int noNum							= 1;
-				if(!tutorialList.Contains(noNum))
+				int tutorialNo						= 1;
+				if(!tutorialList.Contains(tutorialNo))
 				{
 					isTutorial							= true;
 				}
@@ -1215,23 +1215,23 @@ public class MainScene : MonoBehaviour
 	/// </summary>
 	private void skillDetailUpdate(int buttonNo,bool isDetail)
 	{
-		int noNum				= ((pageIndex-1)* pageItemNum) + buttonNo;
+		int skillNo				= ((pageIndex-1)* pageItemNum) + buttonNo;
 		if(isDetail == false)
 		{
-			noNum				= buttonNo;
+			skillNo				= buttonNo;
 		}
 		string noFileName		= string.Empty;
-		if(noNum >= 10)
+		if(skillNo >= 10)
 		{
-			noFileName			= "SkillIcon/skill0" + noNum.ToString();
+			noFileName			= "SkillIcon/skill0" + skillNo.ToString();
 		}
 		else
 		{
-			noFileName			= "SkillIcon/skill00" + noNum.ToString();
+			noFileName			= "SkillIcon/skill00" + skillNo.ToString();
 		}
-		skillDetailName.text			= MasterData.getSkillName(noNum);
+		skillDetailName.text			= MasterData.getSkillName(skillNo);
 		skillDetailImage.sprite			= Resources.Load(noFileName,typeof(Sprite)) as Sprite;
-		skillDetailDataText.text		= MasterData.getSkillText(noNum);
+		skillDetailDataText.text		= MasterData.getSkillText(skillNo);
 
 		if(isDetail)
 		{

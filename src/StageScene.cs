@@ -477,8 +477,8 @@ public class StageScene : MonoBehaviour
 		}
 
 		//ダイスフィールドオブジェクトをロードしてシーンに設置
-		string _diceFieldSting = "Stages/DiceField" + stageNo.ToString () + "_" + stageLv.ToString ();
-		GameObject _diceFieldAsset = Resources.Load(_diceFieldSting, typeof(GameObject)) as GameObject;
+		string _diceFieldString = "Stages/DiceField" + stageNo.ToString () + "_" + stageLv.ToString ();
+		GameObject _diceFieldAsset = Resources.Load(_diceFieldString, typeof(GameObject)) as GameObject;
 		GameObject _diceField = (GameObject)Instantiate (_diceFieldAsset);
 		_diceField.transform.SetParent (diceFieldParent.transform, false);
 
@@ -641,10 +641,10 @@ public class StageScene : MonoBehaviour
 		myWeaponUpdate ();
 
 		//ステージタイルセット設定
-		int _stageTitleNo = MasterData.getStageTileNo(stageNo);
-		string _titleSting = "MapTile/maptile00" + _stageTitleNo.ToString();
-		Sprite _titleSprite = Resources.Load(_titleSting, typeof(Sprite)) as Sprite;
-		backgroundImage.sprite = _titleSprite;
+		int _stageTileNo = MasterData.getStageTileNo(stageNo);
+		string _tileString = "MapTile/maptile00" + _stageTileNo.ToString();
+		Sprite _tileSprite = Resources.Load(_tileString, typeof(Sprite)) as Sprite;
+		backgroundImage.sprite = _tileSprite;
 
 		//イベントマネージャー取得
 		eventManager = GameObject.FindGameObjectWithTag("EventManager").GetComponent<EventManager>();
@@ -1155,7 +1155,7 @@ public class StageScene : MonoBehaviour
 					checkEventNum = _board.eventNum;
 
 					//ボードの位置が変わっているかどうか
-					int _boardPositionY = 0;
+					int _boardHeightChange = 0;
 					//最初
 					if (!boardHeightInit) {
 						boardHeight = _board.boardPosition.y;
@@ -1164,12 +1164,12 @@ public class StageScene : MonoBehaviour
 					//上へ上がった
 					else if (boardHeight > _board.boardPosition.y) {
 						boardHeight = _board.boardPosition.y;
-						_boardPositionY = 1;
+						_boardHeightChange = 1;
 					}
 					//下へ下がった
 					else if (boardHeight < _board.boardPosition.y) {
 						boardHeight = _board.boardPosition.y;
-						_boardPositionY = -1;
+						_boardHeightChange = -1;
 					}
 
 					//ルート終了の番号かどうか
@@ -1179,22 +1179,22 @@ public class StageScene : MonoBehaviour
 					}
 
 					//ジャンプの高さ計算, ５センチ分はねる
-					float _jampHeight = playerObject.transform.position.y + 0.5f;
+					float _jumpHeight = playerObject.transform.position.y + 0.5f;
 
 					Vector3 _playerPos = new Vector3 (_board.boardPosition.x, _board.boardPosition.y + jumpOffset, 0.0f);
 					Sequence playerSequence = DOTween.Sequence ();
 					playerSequence.AppendCallback(delegate(){ playerJumpStart(); });
 					//上下がある場合はカメラを上下させる
-					if (_boardPositionY > 0) {
+					if (_boardHeightChange > 0) {
 						//カメラ移動
 						Vector3 cameraUpPos = new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y - 1.25f, Camera.main.transform.position.z);
 						playerSequence.Append(Camera.main.transform.DOMove(cameraUpPos, 0.2f, false).SetEase(Ease.Linear));
-					} else if (_boardPositionY < 0) {
+					} else if (_boardHeightChange < 0) {
 						//カメラ移動
 						Vector3 cameraUpPos = new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y + 1.25f, Camera.main.transform.position.z);
 						playerSequence.Append(Camera.main.transform.DOMove(cameraUpPos, 0.2f, false).SetEase(Ease.Linear));
 					}
-					playerSequence.Append(playerObject.transform.DOJump (_playerPos, _jampHeight, 1, 0.35f).SetEase (Ease.Linear));
+					playerSequence.Append(playerObject.transform.DOJump (_playerPos, _jumpHeight, 1, 0.35f).SetEase (Ease.Linear));
 					playerSequence.OnComplete (playerJumpEnd);
 				}
 			}
@@ -1514,10 +1514,10 @@ public class StageScene : MonoBehaviour
 	//ゲームスタートObject表示後隠し、プレイヤーをクリアゲートへ移動
 	void gameStartLogo()
 	{
-		string diceFieldSting = boardIndex.ToString ();
-		if (fieldManager.fieldData.ContainsKey (diceFieldSting)) {
+		string _searchFieldDataText = boardIndex.ToString ();
+		if (fieldManager.fieldData.ContainsKey (_searchFieldDataText)) {
 			//ボードデータ
-			BoardPointData _board = fieldManager.fieldData [diceFieldSting];
+			BoardPointData _board = fieldManager.fieldData [_searchFieldDataText];
 			Vector3 _playerPos = new Vector3 (_board.boardPosition.x, _board.boardPosition.y + jumpOffset , 0.0f);
 			playerObject.transform.DOJump (_playerPos, 2.2f, 1, 0.5f).SetEase (Ease.Linear);
 		}
@@ -1571,7 +1571,7 @@ public class StageScene : MonoBehaviour
 		monsterBasicDicePowerUpdate();
 
 		battleHeroImage.sprite = playerBasicSprite;
-		Sprite _spr = Resources.Load(_spriteString, typeof(Sprite)) as Sprite;
+		Sprite _monSprite = Resources.Load(_spriteString, typeof(Sprite)) as Sprite;
 		//バトル画像セット
 		//全キャラ基本倍率は６
 		int _imageScaleNum = 6;
@@ -1581,9 +1581,9 @@ public class StageScene : MonoBehaviour
 			// 32 texture becomes 256 by 256 instead of 192 by 192.
 			_imageScaleNum = 8;
 		}
-		float _battleImageX = _spr.texture.width * _imageScaleNum;
-		float _battleImageY = _spr.texture.height * _imageScaleNum;
-		monImage.sprite = _spr;
+		float _battleImageX = _monSprite.texture.width * _imageScaleNum;
+		float _battleImageY = _monSprite.texture.height * _imageScaleNum;
+		monImage.sprite = _monSprite;
 		monImage.rectTransform.sizeDelta = new Vector2 (_battleImageX, _battleImageY);
 		monImage.color = new Color (255, 255, 255, 1f);
 
@@ -1677,18 +1677,18 @@ public class StageScene : MonoBehaviour
 	{
 		//スキル１
 		if (no == 1) {
-			string _iconSting = string.Empty;
+			string _iconString = string.Empty;
 			// Icon names are padded to three digits. For example, skill 5 loads
 			// "SkillIcon/skill005" and skill 12 loads "SkillIcon/skill012".
 			if (mySettingSkillNo1 >= 10) {
-				_iconSting = "SkillIcon/skill0" + mySettingSkillNo1.ToString ();
+				_iconString = "SkillIcon/skill0" + mySettingSkillNo1.ToString ();
 			} else {
-				_iconSting = "SkillIcon/skill00" + mySettingSkillNo1.ToString ();
+				_iconString = "SkillIcon/skill00" + mySettingSkillNo1.ToString ();
 			}
 			// Skill number 0 means an empty slot. The detail panel then keeps whatever it showed
 			// before, but onStatusDetailButton never opens it for an empty slot.
 			if (mySettingSkillNo1 > 0) {
-				Sprite _skillIcon = Resources.Load(_iconSting, typeof(Sprite)) as Sprite;
+				Sprite _skillIcon = Resources.Load(_iconString, typeof(Sprite)) as Sprite;
 				statusDetailImage.sprite = _skillIcon;
 				statusDetailName.text = MasterData.getSkillName (mySettingSkillNo1);
 				statusDetailText.text = MasterData.getSkillText (mySettingSkillNo1);
@@ -1696,14 +1696,14 @@ public class StageScene : MonoBehaviour
 		}
 		//スキル２
 		else if (no == 2) {
-			string _iconSting = string.Empty;
+			string _iconString = string.Empty;
 			if (mySettingSkillNo2 >= 10) {
-				_iconSting = "SkillIcon/skill0" + mySettingSkillNo2.ToString ();
+				_iconString = "SkillIcon/skill0" + mySettingSkillNo2.ToString ();
 			} else {
-				_iconSting = "SkillIcon/skill00" + mySettingSkillNo2.ToString ();
+				_iconString = "SkillIcon/skill00" + mySettingSkillNo2.ToString ();
 			}
 			if (mySettingSkillNo2 > 0) {
-				Sprite _skillIcon = Resources.Load(_iconSting, typeof(Sprite)) as Sprite;
+				Sprite _skillIcon = Resources.Load(_iconString, typeof(Sprite)) as Sprite;
 				statusDetailImage.sprite = _skillIcon;
 				statusDetailName.text = MasterData.getSkillName (mySettingSkillNo2);
 				statusDetailText.text = MasterData.getSkillText (mySettingSkillNo2);
@@ -1711,14 +1711,14 @@ public class StageScene : MonoBehaviour
 		}
 		//スキル３
 		else if (no == 3) {
-			string _iconSting = string.Empty;
+			string _iconString = string.Empty;
 			if (mySettingSkillNo3 >= 10) {
-				_iconSting = "SkillIcon/skill0" + mySettingSkillNo3.ToString ();
+				_iconString = "SkillIcon/skill0" + mySettingSkillNo3.ToString ();
 			} else {
-				_iconSting = "SkillIcon/skill00" + mySettingSkillNo3.ToString ();
+				_iconString = "SkillIcon/skill00" + mySettingSkillNo3.ToString ();
 			}
 			if (mySettingSkillNo3 > 0) {
-				Sprite _skillIcon = Resources.Load(_iconSting, typeof(Sprite)) as Sprite;
+				Sprite _skillIcon = Resources.Load(_iconString, typeof(Sprite)) as Sprite;
 				statusDetailImage.sprite = _skillIcon;
 				statusDetailName.text = MasterData.getSkillName (mySettingSkillNo3);
 				statusDetailText.text = MasterData.getSkillText (mySettingSkillNo3);
@@ -1731,12 +1731,12 @@ public class StageScene : MonoBehaviour
 	{
 		// The weapon icon name has two fixed zeros, so the levels 1..5 give "weapon001" to
 		// "weapon005".
-		string _iconSting = "SkillIcon/weapon00" + myWeaponLv.ToString ();
+		string _iconString = "SkillIcon/weapon00" + myWeaponLv.ToString ();
 		statusDetailName.text = "武器Lv" + myWeaponLv.ToString();
 		if (!MasterData.getLocalizeJP()) {
 			statusDetailName.text = "WeaponLv" + myWeaponLv.ToString();
 		}
-		Sprite _skillIcon = Resources.Load (_iconSting, typeof(Sprite)) as Sprite;
+		Sprite _skillIcon = Resources.Load (_iconString, typeof(Sprite)) as Sprite;
 		statusDetailImage.sprite = _skillIcon;
 		statusDetailText.text = MasterData.getWeaponDataText (myWeaponLv);
 	}
@@ -1935,9 +1935,9 @@ public class StageScene : MonoBehaviour
 			}
 
 			//回復するかどうか
-			bool _check1 = false;
+			bool _isLifeChanged = false;
 			//コインゲットするかどうか
-			bool _check2 = false;
+			bool _isCoinChanged = false;
 
 			//狂戦士ならライフ-1
 			if (bSkillBerserKer) {
@@ -1945,7 +1945,7 @@ public class StageScene : MonoBehaviour
 				if (playerLife <= 0) {
 					playerLife = 0;
 				}
-				_check1 = true;
+				_isLifeChanged = true;
 			}
 
 			//戦闘終了後にライフ回復
@@ -1954,7 +1954,7 @@ public class StageScene : MonoBehaviour
 				if (playerLife >= playerDefaultLife) {
 					playerLife = playerDefaultLife;
 				}
-				_check1 = true;
+				_isLifeChanged = true;
 			}
 			//戦闘終了後にコイン回復
 			if (skillBattleCoinLv > 0) {
@@ -1963,12 +1963,12 @@ public class StageScene : MonoBehaviour
 				if (nowCoinNum >= MasterData.maxCoinStoneNum) {
 					nowCoinNum = MasterData.maxCoinStoneNum;
 				}
-				_check2 = true;
+				_isCoinChanged = true;
 			}
-			if (_check1) {
+			if (_isLifeChanged) {
 				playerLifeText.text = playerLife.ToString();
 			}
-			if (_check2) {
+			if (_isCoinChanged) {
 				getCoinText.text = nowCoinNum.ToString();
 			}
 
@@ -2032,54 +2032,54 @@ public class StageScene : MonoBehaviour
 		}
 
 		//設定したスキルの画像に差し替える
-		string _iconSting = "SkillIcon/skillnoneicon";
+		string _iconString = "SkillIcon/skillnoneicon";
 
-		string _iconSting1 = string.Empty;
+		string _iconString1 = string.Empty;
 		if (mySettingSkillNo1 >= 10) {
-			_iconSting1 = "SkillIcon/skill0" + mySettingSkillNo1.ToString ();
+			_iconString1 = "SkillIcon/skill0" + mySettingSkillNo1.ToString ();
 		} else {
-			_iconSting1 = "SkillIcon/skill00" + mySettingSkillNo1.ToString ();
+			_iconString1 = "SkillIcon/skill00" + mySettingSkillNo1.ToString ();
 		}
 		// An empty slot gets the "none" icon and is marked with isSettingSkillNone so that its
 		// detail button plays the error sound.
 		if (mySettingSkillNo1 > 0) {
-			Sprite _skillIcon1 = Resources.Load(_iconSting1, typeof(Sprite)) as Sprite;
+			Sprite _skillIcon1 = Resources.Load(_iconString1, typeof(Sprite)) as Sprite;
 			skillButtonImage1.sprite = _skillIcon1;
 		}
 		else {
-			Sprite _skillIcon = Resources.Load(_iconSting, typeof(Sprite)) as Sprite;
+			Sprite _skillIcon = Resources.Load(_iconString, typeof(Sprite)) as Sprite;
 			skillButtonImage1.sprite = _skillIcon;
 			isSettingSkillNone1 = true;
 		}
 
-		string _iconSting2 = string.Empty;
+		string _iconString2 = string.Empty;
 		if (mySettingSkillNo2 >= 10) {
-			_iconSting2 = "SkillIcon/skill0" + mySettingSkillNo2.ToString ();
+			_iconString2 = "SkillIcon/skill0" + mySettingSkillNo2.ToString ();
 		} else {
-			_iconSting2 = "SkillIcon/skill00" + mySettingSkillNo2.ToString ();
+			_iconString2 = "SkillIcon/skill00" + mySettingSkillNo2.ToString ();
 		}
 		if (mySettingSkillNo2 > 0) {
-			Sprite _skillIcon2 = Resources.Load(_iconSting2, typeof(Sprite)) as Sprite;
+			Sprite _skillIcon2 = Resources.Load(_iconString2, typeof(Sprite)) as Sprite;
 			skillButtonImage2.sprite = _skillIcon2;
 		}
 		else {
-			Sprite _skillIcon = Resources.Load(_iconSting, typeof(Sprite)) as Sprite;
+			Sprite _skillIcon = Resources.Load(_iconString, typeof(Sprite)) as Sprite;
 			skillButtonImage2.sprite = _skillIcon;
 			isSettingSkillNone2 = true;
 		}
 
-		string _iconSting3 = string.Empty;
+		string _iconString3 = string.Empty;
 		if (mySettingSkillNo3 >= 10) {
-			_iconSting3 = "SkillIcon/skill0" + mySettingSkillNo3.ToString ();
+			_iconString3 = "SkillIcon/skill0" + mySettingSkillNo3.ToString ();
 		} else {
-			_iconSting3 = "SkillIcon/skill00" + mySettingSkillNo3.ToString ();
+			_iconString3 = "SkillIcon/skill00" + mySettingSkillNo3.ToString ();
 		}
 		if (mySettingSkillNo3 > 0) {
-			Sprite _skillIcon3 = Resources.Load(_iconSting3, typeof(Sprite)) as Sprite;
+			Sprite _skillIcon3 = Resources.Load(_iconString3, typeof(Sprite)) as Sprite;
 			skillButtonImage3.sprite = _skillIcon3;
 		}
 		else {
-			Sprite _skillIcon = Resources.Load(_iconSting, typeof(Sprite)) as Sprite;
+			Sprite _skillIcon = Resources.Load(_iconString, typeof(Sprite)) as Sprite;
 			skillButtonImage3.sprite = _skillIcon;
 			isSettingSkillNone3 = true;
 		}
@@ -2088,8 +2088,8 @@ public class StageScene : MonoBehaviour
 	//自身の武器を更新
 	void myWeaponUpdate()
 	{
-		string _iconSting = "SkillIcon/weapon00" + myWeaponLv.ToString ();
-		Sprite _skillIcon = Resources.Load(_iconSting, typeof(Sprite)) as Sprite;
+		string _iconString = "SkillIcon/weapon00" + myWeaponLv.ToString ();
+		Sprite _skillIcon = Resources.Load(_iconString, typeof(Sprite)) as Sprite;
 		weaponButtonImage.sprite = _skillIcon;
 	}
 
@@ -2116,14 +2116,14 @@ public class StageScene : MonoBehaviour
 		}
 
 		//ジャンプの高さ計算, ５センチ分はねる
-		float _jampHeight = playerObject.transform.position.y + 0.5f;
+		float _jumpHeight = playerObject.transform.position.y + 0.5f;
 
 		//Y位置
 		Vector3 _playerPos = new Vector3 (playerObject.transform.position.x, playerObject.transform.position.y, 0.0f);
 
 		//ジャンプ開始
 		Sequence stageGoalSequence = DOTween.Sequence ();
-		stageGoalSequence.Append (playerObject.transform.DOJump (_playerPos, _jampHeight, 1, 0.5f).SetEase (Ease.Linear));
+		stageGoalSequence.Append (playerObject.transform.DOJump (_playerPos, _jumpHeight, 1, 0.5f).SetEase (Ease.Linear));
 		stageGoalSequence.AppendCallback(delegate(){ stageJumpEnd(); });
 		stageGoalSequence.AppendInterval(1.0f);
 		//ジャンプ終了後にステージ終了処理へ移行
@@ -2242,7 +2242,7 @@ public class StageScene : MonoBehaviour
 			_saveData.rareCoinNum += nowStoneNum;
 			//ステージセレクトナンバー保存
 			int _normalModeNumSave = 0;
-			int _hardModeNumSave = 0;
+			int _skillLvSave = 0;
 			// Clearing normal stage 15 unlocks hard stage 1 instead of a normal stage 16.
 			if (stageNo == 15) {
 				_normalModeNumSave = 1;
@@ -2257,9 +2257,9 @@ public class StageScene : MonoBehaviour
 					_saveData.stageSelectNormalNum = _normalModeNumSave;
 				}
 				//ステージ終了毎にスキルが解放される
-				_hardModeNumSave = 2;
-				if (_hardModeNumSave > _saveData.settingSkillLv) {
-					_saveData.settingSkillLv = _hardModeNumSave;
+				_skillLvSave = 2;
+				if (_skillLvSave > _saveData.settingSkillLv) {
+					_saveData.settingSkillLv = _skillLvSave;
 				}
 			}
 			else {
@@ -2275,45 +2275,45 @@ public class StageScene : MonoBehaviour
 					//リストの値が無かったら
 					if (!myJustGoalNormalList.Contains(stageNo)) {
 						myJustGoalNormalList.Add(stageNo);
-						string _saveScaleList = ListSerialize.Serialize(myJustGoalNormalList);
-						_saveData.justGoalNormalList = _saveScaleList;
+						string _saveJustGoalList = ListSerialize.Serialize(myJustGoalNormalList);
+						_saveData.justGoalNormalList = _saveJustGoalList;
 					}
 				}
 			}
 
 			//実績解除
-			List<int> _achieveTitles = null;
+			List<int> _achieveList = null;
 			if (_saveData.achieveList.Length >= 1) {
-				_achieveTitles = ListSerialize.Deserialize<List<int>>(_saveData.achieveList);
+				_achieveList = ListSerialize.Deserialize<List<int>>(_saveData.achieveList);
 			}
 			else {
-				_achieveTitles = new List<int>();
+				_achieveList = new List<int>();
 			}
-			if(_achieveTitles != null) {
+			if(_achieveList != null) {
 				//実績を獲得したかどうか
 				int _achieveGetNum = 0;
 
 				//CLEAR=15
 				if (_saveData.stageSelectNormalNum == 15 && _saveData.stageSelectHardNum == 15) {
 					int _getAchieveNo = 1;
-					if (!_achieveTitles.Contains(_getAchieveNo)) {
-						_achieveTitles.Add(_getAchieveNo);
+					if (!_achieveList.Contains(_getAchieveNo)) {
+						_achieveList.Add(_getAchieveNo);
 						_achieveGetNum = _getAchieveNo;
 					}
 				}
 				//全モンスター撃破
 				if (monsterList != null && monsterList.Count == 18) {
 					int _getAchieveNo = 3;
-					if (!_achieveTitles.Contains(_getAchieveNo)) {
-						_achieveTitles.Add(_getAchieveNo);
+					if (!_achieveList.Contains(_getAchieveNo)) {
+						_achieveList.Add(_getAchieveNo);
 						_achieveGetNum = _getAchieveNo;
 					}
 				}
 				//NORMAL全ジャストゴール達成
 				if (myJustGoalNormalList != null && myJustGoalNormalList.Count == 15) {
 					int _getAchieveNo = 5;
-					if (!_achieveTitles.Contains(_getAchieveNo)) {
-						_achieveTitles.Add(_getAchieveNo);
+					if (!_achieveList.Contains(_getAchieveNo)) {
+						_achieveList.Add(_getAchieveNo);
 						_achieveGetNum = _getAchieveNo;
 					}
 				}
@@ -2321,7 +2321,7 @@ public class StageScene : MonoBehaviour
 				//実績を解除したか
 				if (_achieveGetNum >= 1) {
 
-					string _saveAchieveList = ListSerialize.Serialize(_achieveTitles);
+					string _saveAchieveList = ListSerialize.Serialize(_achieveList);
 					_saveData.achieveList = _saveAchieveList;
 					stageClearAchieveImage.SetActive ( true);
 					stageClearAchieveText.text = MasterData.getAchieveTitle(_achieveGetNum);
@@ -2346,7 +2346,7 @@ public class StageScene : MonoBehaviour
 			_saveData.rareCoinNum += nowStoneNum;
 			//ステージセレクトナンバー保存
 			int _hardModeNumSave = 0;
-			int _normalModeNumSave = 0;
+			int _skillLvSave = 0;
 			//StageClear15でサバイバルモード解放
 			if (stageNo == 15) {
 				if (!_saveData.isSurvivalUnLock) {
@@ -2361,9 +2361,9 @@ public class StageScene : MonoBehaviour
 				}
 				// Clearing hard stage 9 raises the skill slot level to 3. Like every unlock here,
 				// it only goes up.
-				_normalModeNumSave = 3;
-				if (_normalModeNumSave > _saveData.settingSkillLv) {
-					_saveData.settingSkillLv = _normalModeNumSave;
+				_skillLvSave = 3;
+				if (_skillLvSave > _saveData.settingSkillLv) {
+					_saveData.settingSkillLv = _skillLvSave;
 				}
 			}
 			else {
@@ -2379,45 +2379,45 @@ public class StageScene : MonoBehaviour
 					//リストの値が無かったら
 					if (!myJustGoalHardList.Contains(stageNo)) {
 						myJustGoalHardList.Add(stageNo);
-						string _saveScaleList = ListSerialize.Serialize(myJustGoalHardList);
-						_saveData.justGoalHardList = _saveScaleList;
+						string _saveJustGoalList = ListSerialize.Serialize(myJustGoalHardList);
+						_saveData.justGoalHardList = _saveJustGoalList;
 					}
 				}
 			}
 
 			//実績解除
-			List<int> _achieveTitles = null;
+			List<int> _achieveList = null;
 			if (_saveData.achieveList.Length >= 1) {
-				_achieveTitles = ListSerialize.Deserialize<List<int>>(_saveData.achieveList);
+				_achieveList = ListSerialize.Deserialize<List<int>>(_saveData.achieveList);
 			}
 			else {
-				_achieveTitles = new List<int>();
+				_achieveList = new List<int>();
 			}
-			if(_achieveTitles != null) {
+			if(_achieveList != null) {
 				//実績を獲得したかどうか
 				int _achieveGetNum = 0;
 
 				//CLEAR=15
 				if (_saveData.stageSelectNormalNum == 15 && _saveData.stageSelectHardNum == 15) {
 					int _getAchieveNo = 1;
-					if (!_achieveTitles.Contains(_getAchieveNo)) {
-						_achieveTitles.Add(_getAchieveNo);
+					if (!_achieveList.Contains(_getAchieveNo)) {
+						_achieveList.Add(_getAchieveNo);
 						_achieveGetNum = _getAchieveNo;
 					}
 				}
 				//全モンスター撃破
 				if (monsterList != null && monsterList.Count == 18) {
 					int _getAchieveNo = 3;
-					if (!_achieveTitles.Contains(_getAchieveNo)) {
-						_achieveTitles.Add(_getAchieveNo);
+					if (!_achieveList.Contains(_getAchieveNo)) {
+						_achieveList.Add(_getAchieveNo);
 						_achieveGetNum = _getAchieveNo;
 					}
 				}
 				//HARD全ジャストゴール達成
 				if (myJustGoalHardList != null && myJustGoalHardList.Count == 15) {
 					int _getAchieveNo = 6;
-					if (!_achieveTitles.Contains(_getAchieveNo)) {
-						_achieveTitles.Add(_getAchieveNo);
+					if (!_achieveList.Contains(_getAchieveNo)) {
+						_achieveList.Add(_getAchieveNo);
 						_achieveGetNum = _getAchieveNo;
 					}
 				}
@@ -2425,7 +2425,7 @@ public class StageScene : MonoBehaviour
 				//実績を解除したか
 				if (_achieveGetNum >= 1) {
 
-					string _saveAchieveList = ListSerialize.Serialize(_achieveTitles);
+					string _saveAchieveList = ListSerialize.Serialize(_achieveList);
 					_saveData.achieveList = _saveAchieveList;
 					stageClearAchieveImage.SetActive ( true);
 					stageClearAchieveText.text = MasterData.getAchieveTitle(_achieveGetNum);
@@ -2461,29 +2461,29 @@ public class StageScene : MonoBehaviour
 			}
 
 			//実績解除
-			List<int> _achieveTitles = null;
+			List<int> _achieveList = null;
 			if (_saveData.achieveList.Length >= 1) {
-				_achieveTitles = ListSerialize.Deserialize<List<int>>(_saveData.achieveList);
+				_achieveList = ListSerialize.Deserialize<List<int>>(_saveData.achieveList);
 			}
 			else {
-				_achieveTitles = new List<int>();
+				_achieveList = new List<int>();
 			}
-			if(_achieveTitles != null) {
+			if(_achieveList != null) {
 				//実績を獲得したかどうか
 				int _achieveGetNum = 0;
 
 				//サバイバル5クリア
 				if (MasterData.survivalNum >= 5) {
 					int _getAchieveNo = 4;
-					if (!_achieveTitles.Contains(_getAchieveNo)) {
-						_achieveTitles.Add(_getAchieveNo);
+					if (!_achieveList.Contains(_getAchieveNo)) {
+						_achieveList.Add(_getAchieveNo);
 						_achieveGetNum = _getAchieveNo;
 					}
 				}
 				//実績を解除したか
 				if (_achieveGetNum >= 1) {
 					
-					string _saveAchieveList = ListSerialize.Serialize(_achieveTitles);
+					string _saveAchieveList = ListSerialize.Serialize(_achieveList);
 					_saveData.achieveList = _saveAchieveList;
 					stageClearAchieveImage.SetActive ( true);
 					stageClearAchieveText.text = MasterData.getAchieveTitle(_achieveGetNum);
