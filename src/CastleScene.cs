@@ -224,8 +224,7 @@ public class CastleScene : MonoBehaviour {
 						// Tutorial 1 is recorded only once and saved immediately. The next visit
 						// to this scene then starts in normal mode.
 						tutorialList.Add(tutorialNo);
-						string tutorialListString = ListSerialize.Serialize(tutorialList);
-						saveData.tutorialList = tutorialListString;
+						saveData.tutorialList = ListSerialize.Serialize(tutorialList);
 						FileController.Save("AppSave",saveData);
 					}
 				}
@@ -295,8 +294,7 @@ public class CastleScene : MonoBehaviour {
 		if (nowCoinNum > 0) {
 			if (SingletonMonoBehaviour<SaveManager>.Instance.saveData != null) {
 				var saveData = SingletonMonoBehaviour<SaveManager>.Instance.saveData;
-				int putCoin = nowCoinNum;
-				nowBankCoinNum = nowBankCoinNum + putCoin;
+				nowBankCoinNum = nowBankCoinNum + nowCoinNum;
 				// The bank total is capped at the master maximum. Example: a bank of 95 plus 10
 				// coins with a cap of 100 stores 100, and the 5 coins over the cap are lost
 				// because the wallet is still zeroed.
@@ -473,8 +471,7 @@ public class CastleScene : MonoBehaviour {
 								nowCoinNum = 0;
 							}
 							mySkillList.Add(unLockSelectIndex);
-							string mySkillString = ListSerialize.Serialize(mySkillList);
-							saveData.mySkillList = mySkillString;
+							saveData.mySkillList = ListSerialize.Serialize(mySkillList);
 							saveData.coinNum = nowCoinNum;
 							coinValueText.text = nowCoinNum.ToString();
 							// The achievement is granted only when the list size reaches the skill
@@ -494,8 +491,7 @@ public class CastleScene : MonoBehaviour {
 									// after a reload never duplicates it.
 									if (!achieveListNow.Contains(achieveCheck)) {
 										achieveListNow.Add(achieveCheck);
-										string checkAchieveString = ListSerialize.Serialize(achieveListNow);
-										saveData.achieveList = checkAchieveString;
+										saveData.achieveList = ListSerialize.Serialize(achieveListNow);
 									}
 								}
 							}
@@ -527,8 +523,7 @@ public class CastleScene : MonoBehaviour {
 								nowStoneNum = 0;
 							}
 							mySkillList.Add(unLockSelectIndex);
-							string mySkillString = ListSerialize.Serialize(mySkillList);
-							saveData.mySkillList = mySkillString;
+							saveData.mySkillList = ListSerialize.Serialize(mySkillList);
 							saveData.rareCoinNum = nowStoneNum;
 							stoneValueText.text = nowStoneNum.ToString();
 							if (mySkillList.Count == MasterData.maxSkillNum) {
@@ -543,8 +538,7 @@ public class CastleScene : MonoBehaviour {
 									int achieveCheck = 2;
 									if (!achieveListNow.Contains(achieveCheck)) {
 										achieveListNow.Add(achieveCheck);
-										string checkAchieveString = ListSerialize.Serialize(achieveListNow);
-										saveData.achieveList = checkAchieveString;
+										saveData.achieveList = ListSerialize.Serialize(achieveListNow);
 									}
 								}
 							}

@@ -699,8 +699,7 @@ public class MainScene : MonoBehaviour
 	/// </summary>
 	public void onSetSkillButton(int buttonNo)
 	{
-		string noIconFileName	= null;
-		noIconFileName			= "SkillIcon/skillnoneicon";
+		string noIconFileName	= "SkillIcon/skillnoneicon";
 		if(buttonNo == 1)
 		{
 			if(mySettingSkillNo1 != selectSkillNo)
@@ -820,8 +819,7 @@ public class MainScene : MonoBehaviour
 	/// </summary>
 	public void onDropSkillButton(int buttonNo)
 	{
-		string noIconFileName	= null;
-		noIconFileName			= "SkillIcon/skillnoneicon";
+		string noIconFileName	= "SkillIcon/skillnoneicon";
 		if(buttonNo == 1)
 		{
 			mySettingSkillNo1			= 0;
@@ -978,8 +976,7 @@ public class MainScene : MonoBehaviour
 	/// </summary>
 	private void settingSkillUpdate()
 	{
-		string noIconFileName	= null;
-		noIconFileName			= "SkillIcon/skillnoneicon";
+		string noIconFileName	= "SkillIcon/skillnoneicon";
 		string noFileName1		= string.Empty;
 		if(mySettingSkillNo1 >= 10)
 		{
@@ -1052,8 +1049,7 @@ public class MainScene : MonoBehaviour
 		int skillNo6		= ((pageIndex-1)* pageItemNum) + 6;
 		int skillNo7		= ((pageIndex-1)* pageItemNum) + 7;
 		int skillNo8		= ((pageIndex-1)* pageItemNum) + 8;
-		string noIconFileName	= null;
-		noIconFileName			= "SkillIcon/skillnoneicon";
+		string noIconFileName	= "SkillIcon/skillnoneicon";
 		string noFileName1		= string.Empty;
 		if(skillNo1 >= 10)
 		{

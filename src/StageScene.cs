@@ -403,8 +403,7 @@ public class StageScene : MonoBehaviour
 		//サバイバルモードか
 		if (MasterData.isSurvival) {
 			//ダイスフィールドの設定ユニットのランダム取得 1-15
-			int _stageNo = UnityEngine.Random.Range(1, 16);
-			stageNo = _stageNo;
+			stageNo = UnityEngine.Random.Range(1, 16);
 			stageLv = 2;
 		}
 		else {
@@ -460,12 +459,11 @@ public class StageScene : MonoBehaviour
 			// Tutorial entry 2 marks the stage help as seen. It is saved at once, so the help
 			// opens automatically only on the first stage ever played.
 			if (tutorialList != null) {
-				int _stageCheck = 2;
-				if (!tutorialList.Contains(_stageCheck)) {
+				int _tutorialNo = 2;
+				if (!tutorialList.Contains(_tutorialNo)) {
 					isTutorial = true;
-					tutorialList.Add(2);
-					string _saveTutorialList = ListSerialize.Serialize(tutorialList);
-					_saveData.tutorialList = _saveTutorialList;
+					tutorialList.Add(_tutorialNo);
+					_saveData.tutorialList = ListSerialize.Serialize(tutorialList);
 					FileController.Save<SaveData>("AppSave", _saveData);
 				}
 			}
@@ -1642,8 +1640,7 @@ public class StageScene : MonoBehaviour
 			}
 
 			//武器パワーをプラス
-			int _weaponDicePower = MasterData.getWeaponDicePower(myWeaponLv);
-			battleBasicDicePower1 += _weaponDicePower;
+			battleBasicDicePower1 += MasterData.getWeaponDicePower(myWeaponLv);
 		}
 
 		battleDicePower1.text = battleBasicDicePower1.ToString();
@@ -1978,8 +1975,7 @@ public class StageScene : MonoBehaviour
 					if (SingletonMonoBehaviour<SaveManager>.Instance.saveData != null) {
 						SaveData _saveData = SingletonMonoBehaviour<SaveManager>.Instance.saveData;
 						monsterList.Add(battleNo);
-						string _saveMonsterList = ListSerialize.Serialize(monsterList);
-						_saveData.monsterList = _saveMonsterList;
+						_saveData.monsterList = ListSerialize.Serialize(monsterList);
 						FileController.Save<SaveData>("AppSave", _saveData);
 					}
 				}
@@ -2275,8 +2271,7 @@ public class StageScene : MonoBehaviour
 					//リストの値が無かったら
 					if (!myJustGoalNormalList.Contains(stageNo)) {
 						myJustGoalNormalList.Add(stageNo);
-						string _saveJustGoalList = ListSerialize.Serialize(myJustGoalNormalList);
-						_saveData.justGoalNormalList = _saveJustGoalList;
+						_saveData.justGoalNormalList = ListSerialize.Serialize(myJustGoalNormalList);
 					}
 				}
 			}
@@ -2321,8 +2316,7 @@ public class StageScene : MonoBehaviour
 				//実績を解除したか
 				if (_achieveGetNum >= 1) {
 
-					string _saveAchieveList = ListSerialize.Serialize(_achieveList);
-					_saveData.achieveList = _saveAchieveList;
+					_saveData.achieveList = ListSerialize.Serialize(_achieveList);
 					stageClearAchieveImage.SetActive ( true);
 					stageClearAchieveText.text = MasterData.getAchieveTitle(_achieveGetNum);
 				}
@@ -2379,8 +2373,7 @@ public class StageScene : MonoBehaviour
 					//リストの値が無かったら
 					if (!myJustGoalHardList.Contains(stageNo)) {
 						myJustGoalHardList.Add(stageNo);
-						string _saveJustGoalList = ListSerialize.Serialize(myJustGoalHardList);
-						_saveData.justGoalHardList = _saveJustGoalList;
+						_saveData.justGoalHardList = ListSerialize.Serialize(myJustGoalHardList);
 					}
 				}
 			}
@@ -2425,8 +2418,7 @@ public class StageScene : MonoBehaviour
 				//実績を解除したか
 				if (_achieveGetNum >= 1) {
 
-					string _saveAchieveList = ListSerialize.Serialize(_achieveList);
-					_saveData.achieveList = _saveAchieveList;
+					_saveData.achieveList = ListSerialize.Serialize(_achieveList);
 					stageClearAchieveImage.SetActive ( true);
 					stageClearAchieveText.text = MasterData.getAchieveTitle(_achieveGetNum);
 				}
@@ -2483,8 +2475,7 @@ public class StageScene : MonoBehaviour
 				//実績を解除したか
 				if (_achieveGetNum >= 1) {
 					
-					string _saveAchieveList = ListSerialize.Serialize(_achieveList);
-					_saveData.achieveList = _saveAchieveList;
+					_saveData.achieveList = ListSerialize.Serialize(_achieveList);
 					stageClearAchieveImage.SetActive ( true);
 					stageClearAchieveText.text = MasterData.getAchieveTitle(_achieveGetNum);
 				}
@@ -2696,7 +2687,7 @@ public class StageScene : MonoBehaviour
 		string dataText = "Stage " + stageNo.ToString() + " (Lv" + stageLv.ToString() + ") End!\n";
 		string url1 = "iOS:https://app.example/ios";
 		string url2 = "\nAndroid:https://app.example/android";
-		string tweetText = "" + dataText + url1 + url2 + "\n#norakuraDice #indiegame";
+		string tweetText = dataText + url1 + url2 + "\n#norakuraDice #indiegame";
 		string imagePath = Application.persistentDataPath + "/capture2.png";
 		// The file name here must match the end of imagePath above, or the share is sent without
 		// the new image.
@@ -2733,8 +2724,7 @@ public class StageScene : MonoBehaviour
 				// stageEndCheckNormal or stageEndCheckHard already added nowCoinNum to the saved
 				// total, so adding it once more doubles the stage reward. For example, 12 coins
 				// are saved as 24, and the text shows 12 + 12 = 24.
-				int _textNum = nowCoinNum + nowCoinNum;
-				stageClearCoinText.text = _textNum.ToString();
+				stageClearCoinText.text = (nowCoinNum + nowCoinNum).ToString();
 				FileController.Save<SaveData>("AppSave", _saveData);
 			}
 		}
