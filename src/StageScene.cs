@@ -353,7 +353,7 @@ public class StageScene : MonoBehaviour
 	//スキルボタンイメージの初期設定用
 	private bool isSettingSkillNone3 = false;
 	//狂戦士スキル発動中か
-	private bool bSkillBerserKer = false;
+	private bool bSkillBerserker = false;
 	//移動値+の獲得レベル
 	private int skillMoveLv = 0;
 	//トラップの獲得レベル
@@ -505,7 +505,7 @@ public class StageScene : MonoBehaviour
 		isSettingSkillNone2 = false;
 		isSettingSkillNone3 = false;
 
-		bSkillBerserKer = false;
+		bSkillBerserker = false;
 		skillMoveLv = 0;
 		skillTrapLv = 0;
 		bSkillBattleLife = false;
@@ -1614,7 +1614,7 @@ public class StageScene : MonoBehaviour
 		//「強力なパワー」継続、「パワーアップ」レアスキルに変更「やや強力なパワー」、「超強力なパワー」
 
 		//狂戦士
-		if (bSkillBerserKer) {
+		if (bSkillBerserker) {
 			// Berserker sets the base power to maxDicePower (99), ignoring power skills and the
 			// weapon. With any roll added, the total is then capped at 99, so the hero always
 			// wins. Each win also costs 1 life.
@@ -1937,7 +1937,7 @@ public class StageScene : MonoBehaviour
 			bool _isCoinChanged = false;
 
 			//狂戦士ならライフ-1
-			if (bSkillBerserKer) {
+			if (bSkillBerserker) {
 				playerLife--;
 				if (playerLife <= 0) {
 					playerLife = 0;
@@ -2529,7 +2529,7 @@ public class StageScene : MonoBehaviour
 		}
 		//狂戦士
 		if (mySettingSkillNo1 == 12 || mySettingSkillNo2 == 12 || mySettingSkillNo3 == 12) {
-			bSkillBerserKer = true;
+			bSkillBerserker = true;
 		}
 		//罠回避LV1
 		if (mySettingSkillNo1 == 13 || mySettingSkillNo2 == 13 || mySettingSkillNo3 == 13) {
